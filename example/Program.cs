@@ -107,6 +107,7 @@ public static class Program
                 Input.keysDown.Add(KeyCode.W);
                 jumped = true;
             }
+            // The engine's gravity and ground, for the player alone.
             if (body.transform.position.y > 0f)
             {
                 body.velocity += new Vector2(0f, -20f) * Frame;
