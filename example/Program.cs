@@ -28,7 +28,8 @@ public static class Program
         fx.quitFx = Clip("quit");
         var cursor = new GameObject("Cursor", typeof(CustomCoursor));
         cursor.GetComponent<CustomCoursor>().mouseCursor = new Texture2D { name = "custom cursor" };
-        Step();
+        Engine.Step(Frame);
+        Watch();
         Console.WriteLine("The mouse hovers Start and clicks it.");
         fx.HoverSound();
         button.GetComponent<StartPlay>().StartGame();
@@ -112,7 +113,7 @@ public static class Program
             {
                 body.velocity += new Vector2(0f, -20f) * Frame;
             }
-            Step();
+            Engine.Step(Frame);
             if (body.transform.position.y < 0f)
             {
                 body.transform.position = new Vector3(body.transform.position.x, 0f, 0f);
@@ -189,12 +190,6 @@ public static class Program
         {
             Engine.Contact("OnTriggerExit2D", a, b);
         }
-    }
-
-    static void Step()
-    {
-        Engine.Step(Frame);
-        Watch();
     }
 
     /// <summary>
