@@ -18,10 +18,10 @@ public class Enemy : MonoBehaviour
 
     void Update()
     {
-        CheakifTimeofFire();
+        CheckIfTimeToFire();
     }
 
-    void CheakifTimeofFire()
+    void CheckIfTimeToFire()
     {
         if (Time.time > nextFire)
         {
