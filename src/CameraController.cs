@@ -65,8 +65,7 @@ public class CameraController : MonoBehaviour
 
             // Lerp by dumping × deltaTime closes a share of the gap each frame; at 2 and 60 fps
             // that is about 3%.
-            Vector3 currPos = Vector3.Lerp(transform.position, target, dumping * Time.deltaTime);
-            transform.position = currPos;
+            transform.position = Vector3.Lerp(transform.position, target, dumping * Time.deltaTime);
         }
     }
 
