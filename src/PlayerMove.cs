@@ -25,6 +25,6 @@ public class PlayerMove : MonoBehaviour
             rb.AddForce(new Vector2(0f, jumpForce), ForceMode2D.Impulse);
         }
         // With no input the sprite faces right again.
-        sr.flipX = horDir < 0 ? true : false;
+        sr.flipX = horDir < 0;
     }
 }
