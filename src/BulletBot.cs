@@ -15,7 +15,7 @@ public class BulletBot : MonoBehaviour
         // The direction is fixed once at spawn, so the bullet flies straight at where the player
         // was then and does not home in.
         moveDirection = (target.transform.position - transform.position).normalized * moveSpeed;
-        rb.velocity = new Vector2(moveDirection.x, moveDirection.y);
+        rb.velocity = moveDirection;
         // Lives at most 3 seconds if it hits nothing.
         Destroy(gameObject, 3f);
     }
