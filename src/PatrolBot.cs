@@ -7,6 +7,7 @@ using UnityEngine;
 public class PatrolBot : MonoBehaviour
 {
     public float speed;
+    float patrolSpeed;
     public int positionOfPatrolBot;
     public Transform point;
     bool MovingRight;
@@ -25,6 +26,7 @@ public class PatrolBot : MonoBehaviour
     {
         player = GameObject.FindGameObjectWithTag("Player").transform;
         sprite = GetComponent<SpriteRenderer>();
+        patrolSpeed = speed;
     }
 
     // Update is called once per frame
@@ -69,6 +71,7 @@ public class PatrolBot : MonoBehaviour
 
     void Chill()
     {
+        speed = patrolSpeed;
         // Turns around only after passing an edge of the range, so each leg runs from one edge to
         // the other.
         if (transform.position.x > point.position.x + positionOfPatrolBot)
@@ -114,8 +117,7 @@ public class PatrolBot : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns at speed 1 toward the point; patrol then continues at 1 because nothing restores the
-    /// inspector value.
+    /// Returns at speed 1 toward the point; patrol then goes back to the inspector value.
     /// </summary>
     void GoBack()
     {

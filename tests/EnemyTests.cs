@@ -120,12 +120,23 @@ public class EnemyTests : SceneTest
     [Fact]
     public void PatrolBot_PatrolsNearItsPoint_ChasesANearPlayer_AndOtherwiseWalksBack()
     {
-        Make("Player");
+        Transform player = Make("Player").transform;
         PatrolBot patrolling = Patrol(50f, 50f), chasing = Patrol(1f, -50f), returning = Patrol(30f, 20f);
         Frames(1);
         Assert.Equal(49.9f, patrolling.transform.position.x, 3);
         Assert.Equal(0.9f, chasing.transform.position.x, 3);
         Assert.Equal(3f, chasing.speed);
         Assert.Equal(29.9f, returning.transform.position.x, 3);
+
+        // After a chase and the walk back at 1, patrol goes on at the configured speed.
+        PatrolBot bot = Patrol(4f, 0f);
+        bot.speed = 2f;
+        player.position = new Vector3(5f, 0f, 0f);
+        Frames(1);
+        player.position = new Vector3(100f, 0f, 0f);
+        Frames(30);
+        float x = bot.transform.position.x;
+        Frames(1);
+        Assert.Equal(0.2f, System.Math.Abs(bot.transform.position.x - x), 3);
     }
 }
